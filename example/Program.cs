@@ -41,8 +41,9 @@ public static class Program
         GameObject finish = new GameObject("FinishLine");
         finish.AddComponent<FinishLap>().gameControlScript = race.AddComponent<GameControlScript>();
         GameObject respawn = new GameObject("Respawn");
-        respawn.AddComponent<RespawnScript>().respawnPoint = new GameObject("RespawnPoint").transform;
-        GameObject.Find("RespawnPoint").transform.position = new Vector3(0f, 1f, -5f);
+        Transform respawnPoint = new GameObject("RespawnPoint").transform;
+        respawnPoint.position = new Vector3(0f, 1f, -5f);
+        respawn.AddComponent<RespawnScript>().respawnPoint = respawnPoint;
         foreach (string message in new[] { "Awake", "Start" })
         {
             Array.ForEach(new[] { race, cars[0][0].gameObject, car2, finish, respawn }, o => o.SendMessage(message));
