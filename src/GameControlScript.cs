@@ -76,7 +76,7 @@ public class GameControlScript : MonoBehaviour
         laps = PlayerPrefs.GetInt("Laps");
         
         // With Laps 2, entry 6 makes the counter 3, and 3 - 1 >= 2 ends the race.
-        if (!isFinished && Convert.ToInt32(lapCounter1-1) >= Convert.ToInt32(laps))
+        if (!isFinished && lapCounter1 - 1 >= laps)
         {   
             FinishedGame(true);
             // Set after FinishedGame so the winner text appears on the next OnGUI with isFinished
@@ -96,7 +96,7 @@ public class GameControlScript : MonoBehaviour
         
             laps = PlayerPrefs.GetInt("Laps");
 
-            if (!isFinished && Convert.ToInt32(lapCounter2-1) >= Convert.ToInt32(laps))
+            if (!isFinished && lapCounter2 - 1 >= laps)
             {
                 FinishedGame(false);
                 winner = "Player 2 wins";
