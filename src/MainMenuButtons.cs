@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System;
 using UnityEngine.SceneManagement;
 public class MainMenuButtons : MonoBehaviour
 {
@@ -23,11 +22,11 @@ public class MainMenuButtons : MonoBehaviour
 
         // Dropdown indices are zero-based and build index 0 is the menu, so track option 0 loads
         // scene 1.
-        Int32 n = racetrackNumber.value + 1;
+        int sceneIndex = racetrackNumber.value + 1;
         // Option 0 means one lap.
-        Int32 m = lapsNumber.value + 1;
-        PlayerPrefs.SetInt("Laps",m);
-        SceneManager.LoadScene(n);
+        int lapCount = lapsNumber.value + 1;
+        PlayerPrefs.SetInt("Laps",lapCount);
+        SceneManager.LoadScene(sceneIndex);
         // Runs on the menu's referenced object before the scene switch completes;
         // GameControlScript.Start sets the same flags.
         gameControlScript.isRunning = true;
