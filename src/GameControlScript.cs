@@ -11,8 +11,8 @@ using UnityEngine.SceneManagement;
 public class GameControlScript : MonoBehaviour
 {
     private float time;
-    private int lapTemp1 = 0;
-    private int lapTemp2 = 0;
+    private int entryCount1 = 0;
+    private int entryCount2 = 0;
     /// <summary>
     /// Counters start at 1 so the display reads "1/N" on the first lap; a race is won when counter
     /// minus one reaches N.
@@ -65,10 +65,10 @@ public class GameControlScript : MonoBehaviour
     public void FinishedLap1()
     {
        
-        lapTemp1++;
+        entryCount1++;
         // A lap is counted on every third trigger entry, e.g. entries 3, 6, 9 raise the counter to
         // 2, 3, 4.
-        if(lapTemp1 % 3 == 0)
+        if(entryCount1 % 3 == 0)
         {
             lapCounter1++;
         }
@@ -88,8 +88,8 @@ public class GameControlScript : MonoBehaviour
     public void FinishedLap2()
     {
         
-        lapTemp2++;
-        if (lapTemp2 % 3  ==  0)
+        entryCount2++;
+        if (entryCount2 % 3  ==  0)
         {
             lapCounter2++;
         }
